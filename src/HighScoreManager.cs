@@ -86,9 +86,9 @@ public class HighScoreManager : MonoBehaviour {
             //find the new reference
             for(int i = 0; i < names.Length; i++)
             {
-                // A stored name of "Player" from an earlier run also matches; the loop keeps the
-                // last match.
-                if(names[i] == "Player")
+                // A stored "Player" row from an earlier run can be there too, so the score must
+                // match as well; an older equal score ranks above, so the last match is this run's.
+                if(names[i] == "Player" && scores[i] == PlatformCharacterController.highScore)
                 {
                     playerRef = i;
                 }

@@ -233,6 +233,18 @@ public class HighScoreTests : LevelTest
     }
 
     [Fact]
+    public void TypingGoesToThisRunsRowNotAnOlderPlayerRow()
+    {
+        PlatformCharacterController.highScore = 500f;
+        Load("High Score");
+        PlatformCharacterController.highScore = 4500f;
+        Load("High Score");
+        Type("\bA");
+        Assert.Equal("PlayeA", Spot(4, "Name"));
+        Assert.Equal("Player", Spot(10, "Name"));
+    }
+
+    [Fact]
     public void ScoreBelowTheTableChangesNothingAndStartsNoTyping()
     {
         PlatformCharacterController.highScore = 50f;
