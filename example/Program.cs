@@ -18,6 +18,7 @@ while ((line = Console.ReadLine()) != null)
     string[] words = line.Trim().Split(' ', 2);
     string[] numbers = words.Length > 1 ? words[1].Split(' ') : new string[0];
     GameObject found = words.Length > 1 ? Host.objects.Find(o => o.name == words[1]) : null;
+    Collider2D collider = found == null ? null : found.GetComponent<Collider2D>();
     GameObject player = Host.objects.Find(o => o.tag == "Player");
     float x = 0f, y = 0f;
     bool numeric = numbers.Length > 0 && float.TryParse(numbers[0], out x) && (numbers.Length == 1 || float.TryParse(numbers[1], out y));
@@ -33,9 +34,9 @@ while ((line = Console.ReadLine()) != null)
     {
         player.transform.position = new Vector3(x, y, 0f);
     }
-    else if (words[0] == "enter" && found != null && found.GetComponent<Collider2D>() != null)
+    else if (words[0] == "enter" && collider != null)
     {
-        Host.objects.Find(o => o.GetComponent<DestroyerScript>() != null).SendMessage("OnTriggerEnter2D", found.GetComponent<Collider2D>());
+        Host.objects.Find(o => o.GetComponent<DestroyerScript>() != null).SendMessage("OnTriggerEnter2D", collider);
     }
     else if (words[0] == "wait" && numbers.Length == 1 && numeric)
     {
@@ -59,7 +60,8 @@ static void Print()
     {
         Vector3 at = o.transform.position;
         string shown = o.renderer == null ? "" : o.renderer.enabled ? "  shown" : "  hidden";
-        string text = o.GetComponent<GUIText>() == null ? "" : "  \"" + o.GetComponent<GUIText>().text + "\"";
+        GUIText guiText = o.GetComponent<GUIText>();
+        string text = guiText == null ? "" : "  \"" + guiText.text + "\"";
         Console.WriteLine("  " + o.name + "  (" + at.x + ", " + at.y + ")  " + o.transform.eulerAngles.z + "°" + shown + text);
     }
 }
