@@ -94,6 +94,9 @@ public class HighScoreManager : MonoBehaviour {
                 }
             }
         }
+        //the table has taken this game, so the next game starts with full lives and no score
+        PlatformCharacterController.lives = 3;
+        PlatformCharacterController.highScore = 0;
 
         //fill in the blanks for every "SpotFill" script on the Level
         //loop through the spots
@@ -138,10 +141,13 @@ public class HighScoreManager : MonoBehaviour {
         PlayerPrefs.SetInt("Spot10Score", (int)(scores[9]));
     }
 
-    //Unused update
+    //keeps the name typed into the player's spot in the saved table
     void Update ()
     {
-        
+        if(playerRef >= 0)
+        {
+            PlayerPrefs.SetString("Spot" + (playerRef + 1) + "Name", spots[playerRef].GetComponent<SpotFill>().Name.text);
+        }
 	}
 
     //the actual sorting algorithm

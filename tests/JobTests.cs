@@ -230,6 +230,7 @@ public class HighScoreTests : LevelTest
         Type("Bo\r");
         Type("x");
         Assert.Equal("Bo", Spot(10, "Name"));
+        Assert.Equal("Bo", PlayerPrefs.GetString("Spot10Name"));
     }
 
     [Fact]
@@ -242,6 +243,25 @@ public class HighScoreTests : LevelTest
         Type("\bA");
         Assert.Equal("PlayeA", Spot(4, "Name"));
         Assert.Equal("Player", Spot(10, "Name"));
+    }
+
+    [Fact]
+    public void ASecondGameHasThreeLivesAndEntersOnlyItsOwnScore()
+    {
+        PlatformCharacterController.lives = 1;
+        Load("Main");
+        PlatformCharacterController.highScore = 4500f;
+        Enter("Player");
+        Run(1);
+        Load("Main");
+        Enter("Player");
+        Assert.Equal("Main", Application.loadedLevelName);
+        Enter("Player");
+        Enter("Player");
+        Run(1);
+        Assert.Equal("Player", Spot(4, "Name"));
+        Assert.Equal("Sheila", Spot(5, "Name"));
+        Assert.Equal("John", Spot(10, "Name"));
     }
 
     [Fact]
