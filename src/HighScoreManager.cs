@@ -141,12 +141,13 @@ public class HighScoreManager : MonoBehaviour {
         PlayerPrefs.SetInt("Spot10Score", (int)(scores[9]));
     }
 
-    //keeps the name typed into the player's spot in the saved table
+    //stores the name typed into the player's spot in the saved table whenever it changes
     void Update ()
     {
-        if(playerRef >= 0)
+        if(playerRef >= 0 && names[playerRef] != spots[playerRef].GetComponent<SpotFill>().Name.text)
         {
-            PlayerPrefs.SetString("Spot" + (playerRef + 1) + "Name", spots[playerRef].GetComponent<SpotFill>().Name.text);
+            names[playerRef] = spots[playerRef].GetComponent<SpotFill>().Name.text;
+            PlayerPrefs.SetString("Spot" + (playerRef + 1) + "Name", names[playerRef]);
         }
 	}
 
