@@ -156,21 +156,21 @@ public class HighScoreManager : MonoBehaviour {
     {
         // Sorts scores in descending order and moves names with them; each pass shrinks n by one
         // because the smallest value has already sunk to the end.
-        bool swapp;
+        bool swapped;
         int n = scores.Length;
         do
         {
-            swapp = false;
+            swapped = false;
             n -= 1;
             for(int i = 0; i < n; i++)
             {
                 if(scores[i] < scores[i + 1])
                 {
                     swap(i, i + 1);
-                    swapp = true;
+                    swapped = true;
                 }
             }
-        } while (swapp);
+        } while (swapped);
     }
 
     //helper function for the sorting algorithm
