@@ -10,11 +10,11 @@ using UnityEngine;
  * rotateNeutral- To stop the rotation from automatically resuming (internal)
  * 
  */
+/// <summary>
+/// Platform that starts at a random right angle and, if active, turns 90 degrees left or right
+/// every changeTimerLimit seconds.
+/// </summary>
 public class PlatformRotate : MonoBehaviour {
-    /// <summary>
-    /// Platform that starts at a random right angle and, if active, turns 90 degrees left or right
-    /// every changeTimerLimit seconds.
-    /// </summary>
     public float currentAngle;
 
 	public bool rotateLeft;
